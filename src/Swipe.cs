@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Swipe : MonoBehaviour {
-	public ChapterManager chaptermanager;
+	public ChapterSelectManager chaptermanager;
 	public float minSwipeDistX;
 
 	private Vector2 startPos;
