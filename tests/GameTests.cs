@@ -68,6 +68,7 @@ public class GameTests {
 	public void CarouselStopsAtEitherEndAndIgnoresShortSwipes() {
 		Start("wait 2; click Right; swipe 100 300");
 		Assert.Equal("-|1|2|3", Slots());
+		Assert.Equal("Button_In_Middle", GameObject.Find("Chapter 1").GetComponent<Animator>().state);
 		Run("swipe 300 260");
 		Assert.Equal("-|1|2|3", Slots());
 		Run("click Left; click Left; click Left; click Left");
