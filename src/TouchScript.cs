@@ -106,7 +106,7 @@ public class TouchScript : MonoBehaviour {
 					//--------------------------------------------
 					//Generate connection
 					//--------------------------------------------
-					GameObject line = Instantiate (linePrefab) as GameObject;
+					GameObject line = Instantiate (linePrefab);
 					LineRenderer _lr = line.GetComponent<LineRenderer> ();
 					_lr.SetPosition (0, startPoint.transform.position);
 					_lr.SetPosition (1, endPoint.transform.position);

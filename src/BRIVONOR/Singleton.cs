@@ -17,11 +17,11 @@ namespace BRIVONOR{
 			}
 		}
 		void Awake() {
-			if(s_instance != null && s_instance != (object)this as T){
+			if(s_instance != null && s_instance != this as T){
 				Destroy(this.gameObject);
 				return;
 			}else{
-				s_instance = (object)this as T;
+				s_instance = this as T;
 			}
 		}
 		/// <summary>
