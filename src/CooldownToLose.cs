@@ -12,7 +12,7 @@ public class CooldownToLose : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The cast truncates, so 3.9 seconds shows as "3 s".
-		displayTime.text = string.Empty + ((int)timeRemain).ToString () + " s";
+		displayTime.text = ((int)timeRemain).ToString () + " s";
 		
 		// GameFinish hides this object, which stops Update, so the loss is reported only once.
 		if (timeRemain <= 0) {

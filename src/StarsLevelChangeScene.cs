@@ -20,8 +20,7 @@ public class StarsLevelChangeScene : MonoBehaviour {
 	public void GoToPlay(){
 		// A child Text reading "XXX" blocks play and sounds an error instead.
 		if (this.GetComponentInChildren<Text> ().text != "XXX") {
-			string starname = this.name;
-			station.SetStar (starname);
+			station.SetStar (this.name);
 		} else {
 			sounds.Play ("Error");
 		}
