@@ -26,7 +26,7 @@ public class TouchScript : MonoBehaviour {
 	private GameObject startPoint;
 	private GameObject endPoint;
 	public  List<string> _correctConnection;
-	private List<string> _currentConection;
+	private List<string> _currentConnection;
 	[HideInInspector]
 	public List<GameObject> _currentLine;
 	private List<GameObject> _starsHadConnected = new List<GameObject> ();
@@ -34,7 +34,7 @@ public class TouchScript : MonoBehaviour {
 	// Star Stations
 	//---------------------------------------------
 	void Start(){
-		_currentConection = new List<string>();
+		_currentConnection = new List<string>();
 	}
 	//---------------------------------------------
 	// Player Touch & Finger Limit
@@ -97,10 +97,10 @@ public class TouchScript : MonoBehaviour {
 					//--------------------------------------------
 					//Check current connection
 					//--------------------------------------------
-					if (_currentConection.Contains (_stringConnection)) {
+					if (_currentConnection.Contains (_stringConnection)) {
 						return;
 					} else {
-						_currentConection.Add (_stringConnection);
+						_currentConnection.Add (_stringConnection);
 					}
 
 					//--------------------------------------------
@@ -136,8 +136,8 @@ public class TouchScript : MonoBehaviour {
 					//--------------------------------------------
 					// Check the correct solution
 					//--------------------------------------------
-					if (_currentConection.Count == _correctConnection.Count) {
-						foreach (string C in _currentConection) {
+					if (_currentConnection.Count == _correctConnection.Count) {
+						foreach (string C in _currentConnection) {
 							if (!_correctConnection.Contains (C)) {
 								// The first line not in the answer ends the game as failed.
 								gamePlayScript.GameFinish (false);
@@ -166,8 +166,8 @@ public class TouchScript : MonoBehaviour {
 		//---------------------------------------
 		// Check Connection List
 		//---------------------------------------
-		if (_currentConection.Count > 0) {
-			_currentConection.RemoveAt (_currentConection.Count - 1);
+		if (_currentConnection.Count > 0) {
+			_currentConnection.RemoveAt (_currentConnection.Count - 1);
 		}
 		//---------------------------------------
 		// Check Stars List
